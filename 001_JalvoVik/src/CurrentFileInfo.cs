@@ -1,0 +1,5 @@
+namespace JalvoVik;
+public class CurrentFileInfo
+{
+    public static string CurrentFileName { get; set; } = string.Empty;
+}
