@@ -523,7 +523,7 @@ namespace JalvoVik
                 string sizeText = GetPerfectFileSize(sizeInBytes);
 
 
-                Action safeUpdate = () =>
+                Action safeUpdateMail = () =>
                 {
 
                     int rowIndex = dataGridView1.Rows.Add();
@@ -548,9 +548,9 @@ namespace JalvoVik
                 };
 
                 if (dataGridView1.InvokeRequired)
-                    dataGridView1.Invoke(safeUpdate);
+                    dataGridView1.Invoke(safeUpdateMail);
                 else
-                    safeUpdate();
+                    safeUpdateMail();
 
             }
             catch (Exception ex)
