@@ -1,5 +1,5 @@
 using Aspose.Email.Storage.Olm;
-using LicenseApi;
+using JalvoVik.License;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using JalvoVik.Utilities;

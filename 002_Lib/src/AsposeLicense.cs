@@ -82,7 +82,7 @@ namespace Lib
             AL obj = new AL();
             try
             {
-                var endPoint = "https://license.example/api/al";
+                var endPoint = System.Configuration.ConfigurationManager.AppSettings["AsposeLicenseUrl"];
                 using var apiCall = new RestClient();
                 // Result blocks the calling thread until the request completes, which keeps Get
                 // synchronous.
