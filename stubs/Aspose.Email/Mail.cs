@@ -50,15 +50,6 @@ namespace Aspose.Email
 
     public class Attachment
     {
-        public Attachment(Stream contentStream, string name, string contentType = null)
-        {
-            var copy = new MemoryStream();
-            contentStream.CopyTo(copy);
-            Content = copy.ToArray();
-            Name = name;
-            ContentType = contentType;
-        }
-
         public Attachment(byte[] content, string name, string contentType = null)
         {
             Content = content;
@@ -69,7 +60,6 @@ namespace Aspose.Email
         public string Name { get; set; }
         public string ContentType { get; set; }
         public byte[] Content { get; set; }
-        public Stream ContentStream => new MemoryStream(Content, false);
     }
 
     public class MailMessage

@@ -70,7 +70,6 @@ namespace Aspose.Email.Mapi
         public string DisplayName { get; set; }
         public bool IsInline { get; set; }
         public byte[] BinaryData { get; set; }
-        public string ContentId { get; set; }
         public string MimeType { get; set; }
 
         public string Extension
@@ -130,9 +129,7 @@ namespace Aspose.Email.Mapi
                         {
                             BusinessTelephoneNumber = Text(MapiPropertyTag.PR_BUSINESS_TELEPHONE_NUMBER),
                             MobileTelephoneNumber = Text(MapiPropertyTag.PR_MOBILE_TELEPHONE_NUMBER),
-                            HomeTelephoneNumber = Text(MapiPropertyTag.PR_HOME_TELEPHONE_NUMBER),
-                            BusinessFaxNumber = Text(MapiPropertyTag.PR_BUSINESS_FAX_NUMBER),
-                            HomeFaxNumber = Text(MapiPropertyTag.PR_HOME_FAX_NUMBER)
+                            HomeTelephoneNumber = Text(MapiPropertyTag.PR_HOME_TELEPHONE_NUMBER)
                         },
                         ProfessionalInfo = new MapiContactProfessionalPropertySet
                         {
@@ -142,9 +139,7 @@ namespace Aspose.Email.Mapi
                         PhysicalAddresses = new MapiContactPhysicalAddressPropertySet
                         {
                             WorkAddress = Address(MapiPropertyTag.PR_BUSINESS_ADDRESS_STREET, MapiPropertyTag.PR_BUSINESS_ADDRESS_CITY,
-                                MapiPropertyTag.PR_BUSINESS_ADDRESS_POSTAL_CODE, MapiPropertyTag.PR_BUSINESS_ADDRESS_COUNTRY),
-                            HomeAddress = Address(MapiPropertyTag.PR_HOME_ADDRESS_STREET, MapiPropertyTag.PR_HOME_ADDRESS_CITY,
-                                MapiPropertyTag.PR_HOME_ADDRESS_POSTAL_CODE, MapiPropertyTag.PR_HOME_ADDRESS_COUNTRY)
+                                MapiPropertyTag.PR_BUSINESS_ADDRESS_POSTAL_CODE, MapiPropertyTag.PR_BUSINESS_ADDRESS_COUNTRY)
                         }
                     };
                 case "IPM.Appointment":
@@ -183,7 +178,7 @@ namespace Aspose.Email.Mapi
         private DateTime Date(long tag) => Properties.TryGetValue(tag, out var p) ? p.GetDateTime() : DateTime.MinValue;
 
         private MapiContactElectronicAddress Email(int index) => index < ContactEmails.Count
-            ? new MapiContactElectronicAddress { EmailAddress = ContactEmails[index].Address, DisplayName = ContactEmails[index].DisplayName }
+            ? new MapiContactElectronicAddress { EmailAddress = ContactEmails[index].Address }
             : null;
 
         private MapiContactPhysicalAddress Address(long street, long city, long postalCode, long country)
@@ -223,7 +218,6 @@ namespace Aspose.Email.Mapi
     public class MapiContactElectronicAddress
     {
         public string EmailAddress { get; set; }
-        public string DisplayName { get; set; }
     }
 
     public class MapiContactTelephonePropertySet
@@ -231,8 +225,6 @@ namespace Aspose.Email.Mapi
         public string BusinessTelephoneNumber { get; set; }
         public string MobileTelephoneNumber { get; set; }
         public string HomeTelephoneNumber { get; set; }
-        public string BusinessFaxNumber { get; set; }
-        public string HomeFaxNumber { get; set; }
     }
 
     public class MapiContactProfessionalPropertySet
@@ -244,7 +236,6 @@ namespace Aspose.Email.Mapi
     public class MapiContactPhysicalAddressPropertySet
     {
         public MapiContactPhysicalAddress WorkAddress { get; set; }
-        public MapiContactPhysicalAddress HomeAddress { get; set; }
     }
 
     public class MapiContactPhysicalAddress

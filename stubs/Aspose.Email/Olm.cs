@@ -107,7 +107,6 @@ namespace Aspose.Email.Storage.Olm
                             FileName = name,
                             DisplayName = name,
                             MimeType = (string)a.Attribute("OPFAttachmentContentType"),
-                            ContentId = contentId,
                             IsInline = !string.IsNullOrEmpty(contentId),
                             BinaryData = ReadBytes(url)
                         });

@@ -18,7 +18,7 @@ namespace Aspose.Email.Storage.Pst
         {
             File = file;
             Zip = new ZipArchive(file, ZipArchiveMode.Create);
-            RootFolder = new FolderInfo(this, "", "");
+            RootFolder = new FolderInfo(this, "");
         }
 
         internal FileStream File { get; }
@@ -37,18 +37,15 @@ namespace Aspose.Email.Storage.Pst
         private readonly string _path;
         private int _messageCount;
 
-        internal FolderInfo(PersonalStorage storage, string displayName, string path)
+        internal FolderInfo(PersonalStorage storage, string path)
         {
             _storage = storage;
             _path = path;
-            DisplayName = displayName;
         }
-
-        public string DisplayName { get; set; }
 
         public FolderInfo AddSubFolder(string name)
         {
-            var folder = new FolderInfo(_storage, name, _path + name + "/");
+            var folder = new FolderInfo(_storage, _path + name + "/");
             _storage.Zip.CreateEntry(folder._path);
             return folder;
         }
