@@ -27,18 +27,17 @@ namespace JalvoVik.Tests
         private int Export(CExportOptions options, ToolVersion version = ToolVersion.FullWindowsOST_and_OLMToPST1, int inboxMails = 2)
         {
             var olmPath = SampleOlm.Create(inboxMails);
-            try
+            int saved = 0;
+            UiThread.Run(() =>
             {
                 using var main = new Form_Main(version);
                 main.LoadOlmFile(olmPath);
                 using var progress = new Form_progressBar(main.m_loadedOlm, main.m_folderMap);
                 progress.SetValues(olmPath, options, version);
-                return progress.Export(CancellationToken.None);
-            }
-            finally
-            {
-                File.Delete(olmPath);
-            }
+                saved = progress.Export(CancellationToken.None);
+            });
+            File.Delete(olmPath);
+            return saved;
         }
 
         private CExportOptions Options(EnumExportFormat format, string name = "out")

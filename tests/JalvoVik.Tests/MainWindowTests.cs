@@ -17,18 +17,25 @@ namespace JalvoVik.Tests
     public class MainWindowTests : IDisposable
     {
         private readonly string m_olmPath = SampleOlm.Create();
-        private readonly Form_Main m_main = new Form_Main(ToolVersion.TrialWindowsOST_and_OLMToPST1);
+        private Form_Main m_main;
 
         public MainWindowTests()
         {
-            m_main.Show();
-            m_main.LoadOlmFile(m_olmPath);
+            UiThread.Run(() =>
+            {
+                m_main = new Form_Main(ToolVersion.TrialWindowsOST_and_OLMToPST1);
+                m_main.Show();
+                m_main.LoadOlmFile(m_olmPath);
+            });
         }
 
         public void Dispose()
         {
-            m_main.Dispose();
-            File.Delete(m_olmPath);
+            UiThread.Run(() =>
+            {
+                m_main.Dispose();
+                File.Delete(m_olmPath);
+            });
         }
 
         private List<string> Column(string name)
@@ -44,71 +51,83 @@ namespace JalvoVik.Tests
         [Fact]
         public void OpeningAnArchiveShowsItsFoldersAndBuildsTheFolderMap()
         {
-            var top = m_main.treeFolders.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text);
-            Assert.Equal(new[] { "Inbox", "Sent Items", "Deleted Items", "Contacts", "Calendar", "Tasks" }, top);
-            Assert.Equal("Projects", m_main.treeFolders.Nodes[0].Nodes[0].Nodes[0].Text);
-            Assert.Equal(7, m_main.m_folderMap.Count);
-            Assert.Equal("Projects", m_main.m_folderMap["Inbox/Projects"].Folder.Name);
-            Assert.Equal(Path.GetFileNameWithoutExtension(m_olmPath), CurrentFileInfo.CurrentFileName);
-            Assert.True(m_main.btnExport.Enabled);
+            UiThread.Run(() =>
+            {
+                var top = m_main.treeFolders.Nodes[0].Nodes.Cast<TreeNode>().Select(n => n.Text);
+                Assert.Equal(new[] { "Inbox", "Sent Items", "Deleted Items", "Contacts", "Calendar", "Tasks" }, top);
+                Assert.Equal("Projects", m_main.treeFolders.Nodes[0].Nodes[0].Nodes[0].Text);
+                Assert.Equal(7, m_main.m_folderMap.Count);
+                Assert.Equal("Projects", m_main.m_folderMap["Inbox/Projects"].Folder.Name);
+                Assert.Equal(Path.GetFileNameWithoutExtension(m_olmPath), CurrentFileInfo.CurrentFileName);
+                Assert.True(m_main.btnExport.Enabled);
+            });
         }
 
         [Fact]
         public void AFileThatIsNotAnArchiveIsRefusedAndTheOpenArchiveStays()
         {
-            var bad = Path.GetTempFileName();
-            File.WriteAllText(bad, "not a zip archive");
-            try
+            UiThread.Run(() =>
             {
-                Assert.ThrowsAny<Exception>(() => m_main.LoadOlmFile(bad));
-                Assert.Equal(7, m_main.m_folderMap.Count);
-                Assert.Equal(6, m_main.treeFolders.Nodes[0].Nodes.Count);
-                Assert.True(m_main.btnExport.Enabled);
-            }
-            finally
-            {
-                File.Delete(bad);
-            }
+                var bad = Path.GetTempFileName();
+                File.WriteAllText(bad, "not a zip archive");
+                try
+                {
+                    Assert.ThrowsAny<Exception>(() => m_main.LoadOlmFile(bad));
+                    Assert.Equal(7, m_main.m_folderMap.Count);
+                    Assert.Equal(6, m_main.treeFolders.Nodes[0].Nodes.Count);
+                    Assert.True(m_main.btnExport.Enabled);
+                }
+                finally
+                {
+                    File.Delete(bad);
+                }
+            });
         }
 
         [Fact]
         public void ListingFillsTheColumnsOfTheFolderKindAndPreviewsTheFirstRow()
         {
-            m_main.ShowFolder(m_main.m_folderMap["Inbox"].Folder);
-            Assert.Equal(new[] { "From", "Subject", "Date", "Size" }, Headers());
-            Assert.Equal(new[] { "Report 1", "Report 2" }, Column("Subject"));
-            Assert.Equal(new[] { "🔗 Bob Stone", "Bob Stone" }, Column("From"));
-            Assert.Equal("01/03/2024", Column("Date")[0]);
-            Assert.EndsWith("KB", Column("Size")[0]);
-            Assert.Contains("Subject: Report 1", m_main.txtPreview.Text);
-            Assert.Contains("Body of Report 1", m_main.txtPreview.Text);
+            UiThread.Run(() =>
+            {
+                m_main.ShowFolder(m_main.m_folderMap["Inbox"].Folder);
+                Assert.Equal(new[] { "From", "Subject", "Date", "Size" }, Headers());
+                Assert.Equal(new[] { "Report 1", "Report 2" }, Column("Subject"));
+                Assert.Equal(new[] { "🔗 Bob Stone", "Bob Stone" }, Column("From"));
+                Assert.Equal("01/03/2024", Column("Date")[0]);
+                Assert.EndsWith("KB", Column("Size")[0]);
+                Assert.Contains("Subject: Report 1", m_main.txtPreview.Text);
+                Assert.Contains("Body of Report 1", m_main.txtPreview.Text);
 
-            m_main.ShowFolder(m_main.m_folderMap["Sent Items"].Folder);
-            Assert.Equal(new[] { "To", "Subject", "Date", "Size" }, Headers());
-            Assert.Equal("Ann Lee", Column("To")[0]);
+                m_main.ShowFolder(m_main.m_folderMap["Sent Items"].Folder);
+                Assert.Equal(new[] { "To", "Subject", "Date", "Size" }, Headers());
+                Assert.Equal("Ann Lee", Column("To")[0]);
 
-            m_main.ShowFolder(m_main.m_folderMap["Calendar"].Folder);
-            Assert.Equal(new[] { "Subject", "Start", "End" }, Headers());
-            Assert.Equal(new[] { "Team meeting" }, Column("Subject"));
-            Assert.StartsWith("07/03/2024", Column("Start")[0]);
+                m_main.ShowFolder(m_main.m_folderMap["Calendar"].Folder);
+                Assert.Equal(new[] { "Subject", "Start", "End" }, Headers());
+                Assert.Equal(new[] { "Team meeting" }, Column("Subject"));
+                Assert.StartsWith("07/03/2024", Column("Start")[0]);
+            });
         }
 
         [Fact]
         public void ContactPreviewShowsItsFieldsAndADashWhereEmpty()
         {
-            m_main.ShowFolder(m_main.m_folderMap["Contacts"].Folder);
-            Assert.Equal(new[] { "Subject", "JobTitle", "Company" }, Headers());
-            Assert.Equal(new[] { "Engineer", "" }, Column("JobTitle"));
-            Assert.True(m_main.contactDetails.Visible);
-            var texts = Labels(m_main.contactDetails);
-            foreach (var value in new[] { "Bob Stone", "+1 555 0101", "+1 555 0100", "bob@example.com", "1 Main St, Springfield", "+1 555 0103", "Acme Ltd", "Engineer", "Met at the fair." })
-                Assert.Contains(texts, t => t.Contains(value));
+            UiThread.Run(() =>
+            {
+                m_main.ShowFolder(m_main.m_folderMap["Contacts"].Folder);
+                Assert.Equal(new[] { "Subject", "JobTitle", "Company" }, Headers());
+                Assert.Equal(new[] { "Engineer", "" }, Column("JobTitle"));
+                Assert.True(m_main.contactDetails.Visible);
+                var texts = Labels(m_main.contactDetails);
+                foreach (var value in new[] { "Bob Stone", "+1 555 0101", "+1 555 0100", "bob@example.com", "1 Main St, Springfield", "+1 555 0103", "Acme Ltd", "Engineer", "Met at the fair." })
+                    Assert.Contains(texts, t => t.Contains(value));
 
-            m_main.gridItems.CurrentCell = m_main.gridItems.Rows[1].Cells[0];
-            texts = Labels(m_main.contactDetails);
-            Assert.Contains("+34 600 000 000", texts);
-            Assert.DoesNotContain("+1 555 0101", texts);
-            Assert.Contains("-", texts);
+                m_main.gridItems.CurrentCell = m_main.gridItems.Rows[1].Cells[0];
+                texts = Labels(m_main.contactDetails);
+                Assert.Contains("+34 600 000 000", texts);
+                Assert.DoesNotContain("+1 555 0101", texts);
+                Assert.Contains("-", texts);
+            });
         }
 
         private static List<string> Labels(Control control)
