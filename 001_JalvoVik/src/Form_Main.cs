@@ -66,6 +66,7 @@ namespace JalvoVik
             CurrentFileInfo.CurrentFileName = Path.GetFileNameWithoutExtension(path);
             gridItems.Rows.Clear();
             gridItems.Columns.Clear();
+            ClearPreview();
             btnExport.Enabled = true;
         }
 
@@ -297,6 +298,7 @@ namespace JalvoVik
             this.splitRight.Orientation = Orientation.Horizontal;
             this.splitRight.Size = new Size(650, 544);
             this.splitRight.Panel1.Controls.Add(this.gridItems);
+            this.splitRight.Panel2.AutoScroll = true;
             this.splitRight.Panel2.Controls.Add(this.contactDetails);
             this.splitRight.Panel2.Controls.Add(this.txtPreview);
             this.splitRight.SplitterDistance = 260;
@@ -333,7 +335,7 @@ namespace JalvoVik
             // 
             // contactDetails
             // 
-            this.contactDetails.Dock = DockStyle.Fill;
+            this.contactDetails.Dock = DockStyle.Top;
             this.contactDetails.Name = "contactDetails";
             this.contactDetails.Visible = false;
             // 

@@ -60,6 +60,11 @@ namespace JalvoVik.Tests
                 Assert.Equal("Projects", m_main.m_folderMap["Inbox/Projects"].Folder.Name);
                 Assert.Equal(Path.GetFileNameWithoutExtension(m_olmPath), CurrentFileInfo.CurrentFileName);
                 Assert.True(m_main.btnExport.Enabled);
+
+                m_main.ShowFolder(m_main.m_folderMap["Inbox"].Folder);
+                Assert.NotEmpty(m_main.txtPreview.Text);
+                m_main.LoadOlmFile(m_olmPath);
+                Assert.Empty(m_main.txtPreview.Text);
             });
         }
 
