@@ -1,4 +1,4 @@
-// Stand-in for the paid Aspose.Email library, written for this project: reads .olm archives as ../../../shared/olm-layout.md describes.
+// Stand-in for the paid Aspose.Email library, written for this project: reads .olm archives as README.md beside this file describes.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -6,7 +6,7 @@ using System.Text;
 namespace JalvoVik.Tests
 {
     /// <summary>
-    /// Writes small .olm archives by ../shared/olm-layout.md for the tests.
+    /// Writes small .olm archives by stubs/Aspose.Email/README.md for the tests.
     /// </summary>
     internal static class SampleOlm
     {
