@@ -28,6 +28,9 @@ namespace JalvoVik
         {
             if(message == null)
                 return;
+            foreach(var panel in new[] { panelContact, panelOther, panelWork, panelNotes })
+                foreach(var old in panel.Controls.Cast<Control>().ToList())
+                    old.Dispose();
             panelContact.Controls.Clear();
             panelOther.Controls.Clear();
             panelWork.Controls.Clear();

@@ -126,13 +126,20 @@ namespace JalvoVik.Tests
                 var texts = Labels(m_main.contactDetails);
                 foreach (var value in new[] { "Bob Stone", "+1 555 0101", "+1 555 0100", "bob@example.com", "1 Main St, Springfield", "+1 555 0103", "Acme Ltd", "Engineer", "Met at the fair." })
                     Assert.Contains(texts, t => t.Contains(value));
+                var firstContactRow = Descendants(m_main.contactDetails).First(c => c.Text == "+1 555 0101").Parent;
 
                 m_main.gridItems.CurrentCell = m_main.gridItems.Rows[1].Cells[0];
                 texts = Labels(m_main.contactDetails);
                 Assert.Contains("+34 600 000 000", texts);
                 Assert.DoesNotContain("+1 555 0101", texts);
                 Assert.Contains("-", texts);
+                Assert.True(firstContactRow.IsDisposed);
             });
+        }
+
+        private static IEnumerable<Control> Descendants(Control control)
+        {
+            return control.Controls.Cast<Control>().SelectMany(c => Descendants(c).Prepend(c));
         }
 
         private static List<string> Labels(Control control)
