@@ -19,6 +19,7 @@ namespace JalvoVik
 
         private Label lblHeaderName;
         private Panel panelOther;
+        private static readonly Font SectionFont = new Font("Segoe UI", 10, FontStyle.Bold);
         public ContactDetails()
         {
             InitializeComponent();
@@ -231,7 +232,7 @@ namespace JalvoVik
             var lbl = new Label();
             lbl.Text = title ?? "";
             lbl.AutoSize = true;
-            lbl.Font = new Font("Segoe UI", 10, FontStyle.Bold);
+            lbl.Font = SectionFont;
             lbl.ForeColor = Color.Black;
             lbl.Dock = DockStyle.Top;
             lbl.Padding = new Padding(10, 10, 0, 5);
