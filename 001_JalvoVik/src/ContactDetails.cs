@@ -131,29 +131,31 @@ namespace JalvoVik
                         country = pa.Country;
                     }
 
-                    if(string.IsNullOrWhiteSpace(street))
+                    var noAddress = string.IsNullOrWhiteSpace(street + city + postal + country);
+                    if(noAddress)
                         street = GetProp(
                             message, Aspose.Email.Mapi.MapiPropertyTag.PR_HOME_ADDRESS_STREET);
-                    if(string.IsNullOrWhiteSpace(city))
+                    if(noAddress)
                         city = GetProp(
                             message, Aspose.Email.Mapi.MapiPropertyTag.PR_HOME_ADDRESS_CITY);
-                    if(string.IsNullOrWhiteSpace(postal))
+                    if(noAddress)
                         postal = GetProp(
                             message, Aspose.Email.Mapi.MapiPropertyTag.PR_HOME_ADDRESS_POSTAL_CODE);
-                    if(string.IsNullOrWhiteSpace(country))
+                    if(noAddress)
                         country = GetProp(
                             message, Aspose.Email.Mapi.MapiPropertyTag.PR_HOME_ADDRESS_COUNTRY);
 
-                    if(string.IsNullOrWhiteSpace(street))
+                    noAddress = string.IsNullOrWhiteSpace(street + city + postal + country);
+                    if(noAddress)
                         street = GetProp(
                             message, Aspose.Email.Mapi.MapiPropertyTag.PR_OTHER_ADDRESS_STREET);
-                    if(string.IsNullOrWhiteSpace(city))
+                    if(noAddress)
                         city = GetProp(
                             message, Aspose.Email.Mapi.MapiPropertyTag.PR_OTHER_ADDRESS_CITY);
-                    if(string.IsNullOrWhiteSpace(postal))
+                    if(noAddress)
                         postal = GetProp(
                             message, Aspose.Email.Mapi.MapiPropertyTag.PR_OTHER_ADDRESS_POSTAL_CODE);
-                    if(string.IsNullOrWhiteSpace(country))
+                    if(noAddress)
                         country = GetProp(
                             message, Aspose.Email.Mapi.MapiPropertyTag.PR_OTHER_ADDRESS_COUNTRY);
 
