@@ -45,7 +45,7 @@ namespace JalvoVik
             this.Text = CToolDetails.ToolTitle;
             lblProgress.Text = "";
             
-            Task.Run(() => PreviewMessage(ShowEmailPreviewFn, msgInfo, _cts.Token));
+            PreviewMessage(ShowEmailPreviewFn, msgInfo, _cts.Token);
         }
         private async Task PreviewMessage(ShowEmailDelegate ShowEmail ,Aspose.Email.Mapi.MapiMessage msgInfo, CancellationToken token)
         {
