@@ -121,9 +121,11 @@ namespace JalvoVik
 
             CExportOptions exportOptions = GetSelectedObject();
 
-            JalvoVik.Form_progressBar progressbar = new JalvoVik.Form_progressBar(m_loadedOlm, m_folderMap);
-            progressbar.SetValues(olmFilePath, exportOptions, this.toolVersion);
-            progressbar.ShowDialog();
+            using (JalvoVik.Form_progressBar progressbar = new JalvoVik.Form_progressBar(m_loadedOlm, m_folderMap))
+            {
+                progressbar.SetValues(olmFilePath, exportOptions, this.toolVersion);
+                progressbar.ShowDialog();
+            }
         }
 
         public CExportOptions GetSelectedObject()
