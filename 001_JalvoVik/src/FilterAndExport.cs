@@ -169,6 +169,7 @@ namespace JalvoVik
             m_enumExportFormat = EnumExportFormat.PST;
             cbSplit.Checked = false;
             comboBoxSplitSizeUnit.SelectedIndex = 0;
+            comboBoxSplitSizeUnit.SelectedIndexChanged -= new System.EventHandler(comboBoxSplitSizeUnit_SelectedIndexChanged);
             comboBoxSplitSizeUnit.SelectedIndexChanged += new System.EventHandler(comboBoxSplitSizeUnit_SelectedIndexChanged);
             numericUpDownSplitSize.Value = 512;
             dateTimePickerFrom.Value = System.DateTime.Now;
