@@ -198,9 +198,9 @@ namespace JalvoVik
                                 }
 
                                 AddOlmRow(msg, folder, grid);
-                                if (currentLoaded >= 5000&& skip_button1.Visible == false)
+                                if (currentLoaded >= 5000&& btnSkip.Visible == false)
                                 {
-                                    skip_button1.Visible = true;
+                                    btnSkip.Visible = true;
                                 }
                                 UpdateProgress(currentLoaded, folder.MessageCount);
                             }));
@@ -631,7 +631,7 @@ namespace JalvoVik
                 FormCloseManager.IsAutoClosing = false;
             }
         }
-        private void skip_button1_Click(object sender, EventArgs e)
+        private void btnSkip_Click(object sender, EventArgs e)
         {
             try
             {
@@ -647,7 +647,7 @@ namespace JalvoVik
         private ProgressBar progressBar1;
         private Label label1;
         private Label lblProgress;
-        private Button skip_button1;
+        private Button btnSkip;
 
         protected override void Dispose(bool disposing)
         {
@@ -664,7 +664,7 @@ namespace JalvoVik
             this.progressBar1 = new ProgressBar();
             this.label1 = new Label();
             this.lblProgress = new Label();
-            this.skip_button1 = new Button();
+            this.btnSkip = new Button();
             this.SuspendLayout();
             // 
             // progressBar1
@@ -698,19 +698,19 @@ namespace JalvoVik
             this.lblProgress.TabIndex = 2;
             this.lblProgress.Text = "Please Wait...";
             // 
-            // skip_button1
+            // btnSkip
             // 
-            this.skip_button1.BackColor = Color.LightGray;
-            this.skip_button1.Font = new Font("Segoe UI Semibold", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
-            this.skip_button1.ForeColor = Color.FromArgb(0, 0, 192);
-            this.skip_button1.Location = new Point(366, 92);
-            this.skip_button1.Name = "skip_button1";
-            this.skip_button1.Size = new Size(61, 33);
-            this.skip_button1.TabIndex = 3;
-            this.skip_button1.Text = "Skip";
-            this.skip_button1.UseVisualStyleBackColor = false;
-            this.skip_button1.Visible = false;
-            this.skip_button1.Click += new EventHandler(this.skip_button1_Click);
+            this.btnSkip.BackColor = Color.LightGray;
+            this.btnSkip.Font = new Font("Segoe UI Semibold", 11.25F, FontStyle.Bold, GraphicsUnit.Point, ((byte)(0)));
+            this.btnSkip.ForeColor = Color.FromArgb(0, 0, 192);
+            this.btnSkip.Location = new Point(366, 92);
+            this.btnSkip.Name = "btnSkip";
+            this.btnSkip.Size = new Size(61, 33);
+            this.btnSkip.TabIndex = 3;
+            this.btnSkip.Text = "Skip";
+            this.btnSkip.UseVisualStyleBackColor = false;
+            this.btnSkip.Visible = false;
+            this.btnSkip.Click += new EventHandler(this.btnSkip_Click);
             // 
             // Form_Loading
             // 
@@ -718,7 +718,7 @@ namespace JalvoVik
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = Color.Gainsboro;
             this.ClientSize = new Size(439, 136);
-            this.Controls.Add(this.skip_button1);
+            this.Controls.Add(this.btnSkip);
             this.Controls.Add(this.lblProgress);
             this.Controls.Add(this.label1);
             this.Controls.Add(this.progressBar1);
