@@ -267,7 +267,7 @@ namespace JalvoVik
                 lblProgress.Refresh();
             }
         }
-        private void AddOlmRow(Aspose.Email.Mapi.MapiMessage msg, Aspose.Email.Storage.Olm.OlmFolder folder, DataGridView dataGridView1)
+        private void AddOlmRow(Aspose.Email.Mapi.MapiMessage msg, Aspose.Email.Storage.Olm.OlmFolder folder, DataGridView grid)
         {
             try
             {
@@ -296,8 +296,8 @@ namespace JalvoVik
 
                     Action safeUpdate = () =>
                     {
-                        int rowIndex = dataGridView1.Rows.Add();
-                        var row = dataGridView1.Rows[rowIndex];
+                        int rowIndex = grid.Rows.Add();
+                        var row = grid.Rows[rowIndex];
 
                         row.Cells["Subject"].Value = (hasAttachment ? "🔗 " : "") + subject;
                         row.Cells["Created"].Value = (created == DateTime.MinValue || created.Year < 1980)
@@ -307,8 +307,8 @@ namespace JalvoVik
                         row.Tag = msg;
                     };
 
-                    if (dataGridView1.InvokeRequired)
-                        dataGridView1.Invoke(safeUpdate);
+                    if (grid.InvokeRequired)
+                        grid.Invoke(safeUpdate);
                     else
                         safeUpdate();
 
@@ -330,8 +330,8 @@ namespace JalvoVik
 
                     Action safeUpdate = () =>
                     {
-                        int rowIndex = dataGridView1.Rows.Add();
-                        var row = dataGridView1.Rows[rowIndex];
+                        int rowIndex = grid.Rows.Add();
+                        var row = grid.Rows[rowIndex];
 
                         row.Cells["Subject"].Value = (hasAttachment ? "🔗 " : "") + subject;
                         row.Cells["Start"].Value = start == DateTime.MinValue || start.Year < 1980
@@ -341,8 +341,8 @@ namespace JalvoVik
                         row.Tag = msg;
                     };
 
-                    if (dataGridView1.InvokeRequired)
-                        dataGridView1.Invoke(safeUpdate);
+                    if (grid.InvokeRequired)
+                        grid.Invoke(safeUpdate);
                     else
                         safeUpdate();
 
@@ -363,8 +363,8 @@ namespace JalvoVik
 
                     Action safeUpdate = () =>
                     {
-                        int rowIndex = dataGridView1.Rows.Add();
-                        var row = dataGridView1.Rows[rowIndex];
+                        int rowIndex = grid.Rows.Add();
+                        var row = grid.Rows[rowIndex];
 
                         row.Cells["Subject"].Value = (hasAttachment ? "🔗 " : "") + (!string.IsNullOrWhiteSpace(subject) ? subject : contact?.NameInfo?.ToString());
                         row.Cells["JobTitle"].Value = job;
@@ -372,8 +372,8 @@ namespace JalvoVik
                         row.Tag = msg;
                     };
 
-                    if (dataGridView1.InvokeRequired)
-                        dataGridView1.Invoke(safeUpdate);
+                    if (grid.InvokeRequired)
+                        grid.Invoke(safeUpdate);
                     else
                         safeUpdate();
 
@@ -398,8 +398,8 @@ namespace JalvoVik
                     string formattedDue = due == DateTime.MinValue || due.Year < 1980 ? "None" : due.ToString("dd/MM/yyyy");
                     Action safeUpdate = () =>
                     {
-                        int rowIndex = dataGridView1.Rows.Add();
-                        var row = dataGridView1.Rows[rowIndex];
+                        int rowIndex = grid.Rows.Add();
+                        var row = grid.Rows[rowIndex];
 
                         row.Cells["Subject"].Value = (hasAttachment ? "🔗 " : "") + subject;
                         row.Cells["Start"].Value = formattedStart;
@@ -407,8 +407,8 @@ namespace JalvoVik
                         row.Tag = msg;
                     };
 
-                    if (dataGridView1.InvokeRequired)
-                        dataGridView1.Invoke(safeUpdate);
+                    if (grid.InvokeRequired)
+                        grid.Invoke(safeUpdate);
                     else
                         safeUpdate();
 
@@ -439,8 +439,8 @@ namespace JalvoVik
 
                     Action safeUpdate = () =>
                     {
-                        int rowIndex = dataGridView1.Rows.Add();
-                        var row = dataGridView1.Rows[rowIndex];
+                        int rowIndex = grid.Rows.Add();
+                        var row = grid.Rows[rowIndex];
 
                         row.Cells["Subject"].Value = (hasAttachment ? "🔗 " : "") + subject;
                         row.Cells["Start"].Value = start == DateTime.MinValue || start.Year < 1980
@@ -452,8 +452,8 @@ namespace JalvoVik
                         row.Tag = msg;
                     };
 
-                    if (dataGridView1.InvokeRequired)
-                        dataGridView1.Invoke(safeUpdate);
+                    if (grid.InvokeRequired)
+                        grid.Invoke(safeUpdate);
                     else
                         safeUpdate();
 
@@ -526,8 +526,8 @@ namespace JalvoVik
                 Action safeUpdateMail = () =>
                 {
 
-                    int rowIndex = dataGridView1.Rows.Add();
-                    var row = dataGridView1.Rows[rowIndex];
+                    int rowIndex = grid.Rows.Add();
+                    var row = grid.Rows[rowIndex];
 
                     if (folderName.Contains("sent") || folderName.Contains("draft"))
                     {
@@ -547,8 +547,8 @@ namespace JalvoVik
                     row.Tag = msg;
                 };
 
-                if (dataGridView1.InvokeRequired)
-                    dataGridView1.Invoke(safeUpdateMail);
+                if (grid.InvokeRequired)
+                    grid.Invoke(safeUpdateMail);
                 else
                     safeUpdateMail();
 
