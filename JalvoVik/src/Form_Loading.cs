@@ -51,18 +51,18 @@ namespace JalvoVik
         {
             try
             {
-                // 🔥 fast cancel check
+                // fast cancel check
                 token.ThrowIfCancellationRequested();
 
                 await Task.Run(() =>
                 {
                     try
                     {
-                        token.ThrowIfCancellationRequested(); // 🔥 mid cancel check
+                        token.ThrowIfCancellationRequested(); // mid cancel check
 
                         ShowEmail(msgInfo, token);
 
-                        token.ThrowIfCancellationRequested(); // 🔥 last safety
+                        token.ThrowIfCancellationRequested(); // last safety
                     }
                     catch (OperationCanceledException)
                     {
@@ -81,10 +81,10 @@ namespace JalvoVik
             }
             finally
             {
-                // 🔥 ONLY close if NOT cancelled
+                // Close only if not cancelled
                 if (!token.IsCancellationRequested && !this.IsDisposed)
                 {
-                    FormCloseManager.IsAutoClosing = true; // ✅ allow auto close
+                    FormCloseManager.IsAutoClosing = true; // allow auto close
                     CloseThisForm();
                 }
             }
@@ -230,7 +230,7 @@ namespace JalvoVik
             }
             finally
             {
-                FormCloseManager.IsAutoClosing = true; // ✅ allow auto close
+                FormCloseManager.IsAutoClosing = true; // allow auto close
                 CloseThisForm();
             }
         }
@@ -284,7 +284,7 @@ namespace JalvoVik
                 string date = "";
                 bool hasAttachment = HasRealAttachment(msg);
 
-                // 🔹 Notes Folder
+                // Notes Folder
                 if (containerClass.Equals("IPF.Notes", StringComparison.OrdinalIgnoreCase)
                     || folderName.Contains("notes"))
                 {
@@ -312,9 +312,9 @@ namespace JalvoVik
                     else
                         safeUpdate();
 
-                    return; // ✅ STOP HERE
+                    return;
                 }
-                // 🔹 Journal Folder
+                // Journal Folder
                 if (containerClass.Contains("IPF.Journal") || folderName.Contains("journal"))
                 {
                     DateTime start = DateTime.MinValue;
@@ -346,9 +346,9 @@ namespace JalvoVik
                     else
                         safeUpdate();
 
-                    return; // ✅ STOP HERE
+                    return;
                 }
-                // 🔹 Contact Folder
+                // Contact Folder
                 if (containerClass.Contains("IPF.Contact") || folderName.Contains("contact"))
                 {
                     string job = "";
@@ -377,9 +377,9 @@ namespace JalvoVik
                     else
                         safeUpdate();
 
-                    return; // ✅ STOP HERE
+                    return;
                 }
-                // 🔹 Task Folder
+                // Task Folder
                 if (containerClass.Equals("IPF.Task", StringComparison.OrdinalIgnoreCase)
                     || containerClass.Contains("task", StringComparison.OrdinalIgnoreCase)
                     || folderName.Contains("task"))
@@ -412,9 +412,9 @@ namespace JalvoVik
                     else
                         safeUpdate();
 
-                    return; // ✅ STOP HERE
+                    return;
                 }
-                // 🔹 Appointment / Calendar Folder
+                // Appointment / Calendar Folder
                 if (containerClass.Equals("IPF.Appointment", StringComparison.OrdinalIgnoreCase)
                     || containerClass.Contains("appointment", StringComparison.OrdinalIgnoreCase)
                     || containerClass.Contains("calendar", StringComparison.OrdinalIgnoreCase))
@@ -457,7 +457,7 @@ namespace JalvoVik
                     else
                         safeUpdate();
 
-                    return; // STOP HERE
+                    return;
                 }
 
                 from = msg.SenderName;
@@ -466,7 +466,7 @@ namespace JalvoVik
                 if (string.IsNullOrWhiteSpace(from))
                     from = msg.SenderSmtpAddress;
 
-                // 4. Fall back to SentRepresenting properties (for shared/delegate scenarios)
+                // Fall back to SentRepresenting properties (for shared/delegate scenarios)
                 if (string.IsNullOrWhiteSpace(from))
                 {
                     bool hasSentRepName = !string.IsNullOrWhiteSpace(msg.SentRepresentingName);
@@ -483,7 +483,7 @@ namespace JalvoVik
                 }
 
 
-                // 5. For Sent Items or Drafts, if Display-To is available use it
+                // For Sent Items or Drafts, if Display-To is available use it
                 if (folderName.Contains("sent") || folderName.Contains("draft"))
                 {
                     if (!string.IsNullOrWhiteSpace(msg.DisplayTo))
@@ -576,7 +576,7 @@ namespace JalvoVik
             {
                 if (FormCloseManager.IsAutoClosing)
                 {
-                    FormCloseManager.IsAutoClosing = false; // ✅ reset
+                    FormCloseManager.IsAutoClosing = false; // reset
                     return;
                 }
 
@@ -598,7 +598,7 @@ namespace JalvoVik
             {
                 if (FormCloseManager.IsAutoClosing)
                 {
-                    FormCloseManager.IsAutoClosing = false; // ✅ reset
+                    FormCloseManager.IsAutoClosing = false; // reset
                     return;
                 }
 
