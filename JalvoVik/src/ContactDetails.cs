@@ -40,12 +40,12 @@ namespace JalvoVik
             var contact = message.ToMapiMessageItem() as Aspose.Email.Mapi.MapiContact;
             lblHeaderName.Text = message.Subject ?? "";
             string email = "", phone = "", mobile = "", home = "";
-            string business = "-";
+            string im = "-";
             string address = "";
             string title = "";
             string company = "";
             string notes = "";
-            string work_fax = "-";
+            string workFax = "-";
             if(contact != null)
             { // body
                 if(!string.IsNullOrWhiteSpace(contact.Body))
@@ -102,13 +102,13 @@ namespace JalvoVik
                     company = contact.ProfessionalInfo?.CompanyName;
                     title = contact.ProfessionalInfo?.Title;
 
-                    work_fax = GetProp(
+                    workFax = GetProp(
                         message, Aspose.Email.Mapi.MapiPropertyTag.PR_BUSINESS_FAX_NUMBER);
-                    if(string.IsNullOrWhiteSpace(work_fax))
-                        work_fax = GetProp(
+                    if(string.IsNullOrWhiteSpace(workFax))
+                        workFax = GetProp(
                             message, Aspose.Email.Mapi.MapiPropertyTag.PR_HOME_FAX_NUMBER);
-                    if(string.IsNullOrWhiteSpace(work_fax))
-                        work_fax = GetProp(
+                    if(string.IsNullOrWhiteSpace(workFax))
+                        workFax = GetProp(
                             message, Aspose.Email.Mapi.MapiPropertyTag.PR_PRIMARY_FAX_NUMBER);
 
                     address = "";
@@ -122,13 +122,13 @@ namespace JalvoVik
                     var country = GetProp(
                         message, Aspose.Email.Mapi.MapiPropertyTag.PR_BUSINESS_ADDRESS_COUNTRY);
 
-                    var pa = contact.PhysicalAddresses.WorkAddress;
-                    if(pa != null)
+                    var workAddress = contact.PhysicalAddresses.WorkAddress;
+                    if(workAddress != null)
                     {
-                        street = pa.Street;
-                        city = pa.City;
-                        postal = pa.PostalCode;
-                        country = pa.Country;
+                        street = workAddress.Street;
+                        city = workAddress.City;
+                        postal = workAddress.PostalCode;
+                        country = workAddress.Country;
                     }
 
                     var noAddress = string.IsNullOrWhiteSpace(street + city + postal + country);
@@ -175,8 +175,8 @@ namespace JalvoVik
             AddDivider(panelContact);
 
             AddRow(panelOther, "Business Address", address);
-            AddRow(panelOther, "IM", business);
-            AddRow(panelOther, "Work Fax", work_fax);
+            AddRow(panelOther, "IM", im);
+            AddRow(panelOther, "Work Fax", workFax);
             AddRow(panelOther, "Home", home);
             AddSection(panelOther, "Home");
             AddDivider(panelOther);
