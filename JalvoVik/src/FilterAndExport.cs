@@ -29,17 +29,17 @@ namespace JalvoVik
         string olmFilePath = String.Empty;
         private ToolVersion toolVersion = ToolVersion.TrialWindowsOST_and_OLMToPST1;
 
-        public FilterAndExport(Aspose.Email.Storage.Olm.OlmStorage loadedOlm, Dictionary<string, FolderNodeInfo> m_folderMap, string olmFilePath, ToolVersion toolVersion)
+        public FilterAndExport(Aspose.Email.Storage.Olm.OlmStorage loadedOlm, Dictionary<string, FolderNodeInfo> folderMap, string olmFilePath, ToolVersion toolVersion)
         {
             this.InitializeComponent();
             btnResetAll_Click(null, EventArgs.Empty);
             this.m_exportOption = null;
-            this.Text = CToolDetails.ToolTitle; ;
+            this.Text = CToolDetails.ToolTitle;
             tbLocalPath.ReadOnly = true;
             tbNetworkPath.ReadOnly = true;
 
             this.m_loadedOlm = loadedOlm;
-            this.m_folderMap = m_folderMap;
+            this.m_folderMap = folderMap;
             this.olmFilePath = olmFilePath;
             this.toolVersion = toolVersion;
         }
