@@ -119,11 +119,9 @@ namespace JalvoVik
 
             this.DialogResult = DialogResult.OK;
 
-            CExportOptions exportOptions = GetSelectedObject();
-
             using (JalvoVik.Form_progressBar progressbar = new JalvoVik.Form_progressBar(m_loadedOlm, m_folderMap))
             {
-                progressbar.SetValues(olmFilePath, exportOptions, this.toolVersion);
+                progressbar.SetValues(olmFilePath, GetSelectedObject(), this.toolVersion);
                 progressbar.ShowDialog();
             }
         }
@@ -309,8 +307,7 @@ namespace JalvoVik
 
         private void comboBoxSplitSizeUnit_SelectedIndexChanged(object sender, EventArgs e)
         {
-            string strUnitSelected = comboBoxSplitSizeUnit.Text;
-            if (strUnitSelected == "MB")
+            if (comboBoxSplitSizeUnit.Text == "MB")
             {
                 numericUpDownSplitSize.Maximum = 1023;
                 numericUpDownSplitSize.Minimum = 512;
