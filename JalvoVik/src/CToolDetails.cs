@@ -6,9 +6,9 @@ public class CToolDetails
     public static int ToolId { get; } = 42;
     public static string LicenseModuleName { get; } = "Solrevo OLM to PST";
     public static int ModuleId { get; } = 46;
-    public static string FileName { get; } = "Open OLM File";
-    public static string WelcomeToolName1 { get; } = "Welcome to ";
-    public static string WelcomeToolName2 { get; } = "Solrevo OLM to PST";
+    public static string OpenFileText { get; } = "Open OLM File";
+    public static string WelcomeText { get; } = "Welcome to ";
+    public static string WelcomeToolName { get; } = "Solrevo OLM to PST";
     public static string FileSupport { get; } = "OLM Files (*.olm)|*.olm";
     public static string ToolHomeLink { get; } =
         "https://www.vendor.example/products/olm-to-pst-converter";

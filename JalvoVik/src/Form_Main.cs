@@ -24,8 +24,8 @@ namespace JalvoVik
             InitializeComponent();
             m_toolVersion = toolVersion;
             this.Text = CToolDetails.ToolTitle;
-            lblWelcome.Text = CToolDetails.WelcomeToolName1 + CToolDetails.WelcomeToolName2;
-            btnOpen.Text = CToolDetails.FileName;
+            lblWelcome.Text = CToolDetails.WelcomeText + CToolDetails.WelcomeToolName;
+            btnOpen.Text = CToolDetails.OpenFileText;
         }
 
         private void btnOpen_Click(object sender, EventArgs e)
